@@ -50,8 +50,8 @@ public class Program
 	// the input field's On End Edit
 	static void Type (string line)
 	{
-		field.GetComponent<InputField>().text = line;
-		typed.GetComponent<Text>().text = line;
+		field.GetComponent<InputField>().text += line;
+		typed.GetComponent<Text>().text = field.GetComponent<InputField>().text;
 		field.SendMessage(scene == "Scene_main" ? "endInput" : "endGameInput");
 	}
 

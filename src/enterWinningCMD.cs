@@ -40,6 +40,7 @@ public class enterWinningCMD : MonoBehaviour
 			break;
 		
 		}
+		gameInputField.GetComponent<InputField>().text = string.Empty;
 		audio.Play();
 		gameInputField.Select();
 		gameInputField.ActivateInputField();

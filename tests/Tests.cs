@@ -62,8 +62,8 @@ public class Tests
 	// types a line and ends its edit; returns the body text
 	string Type (MonoBehaviour script, string line)
 	{
-		input.text = line;
-		typed.GetComponent<Text>().text = line;
+		input.text += line;
+		typed.GetComponent<Text>().text = input.text;
 		script.gameObject.SendMessage(script is enterCMD ? "endInput" : "endGameInput");
 		return body.GetComponent<Text>().text;
 	}
