@@ -43,8 +43,8 @@ public class enterCMD : MonoBehaviour
 		inputField.GetComponent<InputField>().text = string.Empty;
 		
 		
-			bool win = false;
-			bool lose = false;
+			bool isCMD = false;
+			bool isHiddenCMD = false;
 				
 		switch(cmd)
 		{
@@ -59,7 +59,7 @@ public class enterCMD : MonoBehaviour
 			bodyText.GetComponent<Text>().text += "  ---  ";
 			bodyText.GetComponent<Text>().text += "\n";
 			bodyTextLines ++;
-			win = true;
+			isCMD = true;
 			break;
 		case "dir":
 			audio.clip = beep;		
@@ -67,7 +67,7 @@ public class enterCMD : MonoBehaviour
 			bodyText.GetComponent<Text>().text += "game";
 			bodyText.GetComponent<Text>().text += "\n";
 			bodyTextLines ++;
-			win = true;
+			isCMD = true;
 			break;
 		case "run game":
 			audio.clip = beep;		
@@ -89,20 +89,20 @@ public class enterCMD : MonoBehaviour
 			
 			bodyText.GetComponent<Text>().text += "\n";
 			bodyTextLines ++;
-			win = true;
+			isCMD = true;
 			break;
 		case "clear":
 			audio.clip = beep;		
 			bodyText.GetComponent<Text>().text = string.Empty;
 			bodyTextLines = 0;
-			win = true;
+			isCMD = true;
 			break;
 		case "help":
 			audio.clip = beep;
 			bodyText.GetComponent<Text>().text += "help - stats - clear - dir - run ... - credit";
 			bodyText.GetComponent<Text>().text += "\n";
 			bodyTextLines ++;
-			win = true;
+			isCMD = true;
 			break;
 		case "credit":
 			audio.clip = beep;
@@ -126,11 +126,11 @@ public class enterCMD : MonoBehaviour
 			bodyText.GetComponent<Text>().text += "Note: some SFX are from soundbible.com";
 			bodyText.GetComponent<Text>().text += "\n";
 			bodyTextLines += 11;
-			win = true;
+			isCMD = true;
 			break;
 		case "":
 			bodyTextLines ++;
-			lose = true;
+			isHiddenCMD = true;
 			break;
 				
 				
@@ -146,35 +146,35 @@ public class enterCMD : MonoBehaviour
 			bodyText.GetComponent<Text>().text += "alex is the programmer";
 			bodyText.GetComponent<Text>().text += "\n";
 			bodyTextLines ++;	
-			lose = true;
+			isHiddenCMD = true;
 			break;
 		case "sam":
 			audio.clip = beep;
 			bodyText.GetComponent<Text>().text += "sam is the artiest";
 			bodyText.GetComponent<Text>().text += "\n";
 			bodyTextLines ++;
-			lose = true;
+			isHiddenCMD = true;
 			break;
 		case "chris":
 			audio.clip = beep;
 			bodyText.GetComponent<Text>().text += "chris is the game tester";
 			bodyText.GetComponent<Text>().text += "\n";
 			bodyTextLines ++;
-			lose = true;
+			isHiddenCMD = true;
 			break;
 		case "sample studio":
 			audio.clip = beep;
 			bodyText.GetComponent<Text>().text += "SAMPLE STUDIO a Passionate Indie Game Developer Team --- www.sample-studio.example";
 			bodyText.GetComponent<Text>().text += "\n";
 			bodyTextLines ++;
-			lose = true;
+			isHiddenCMD = true;
 			break;
 		case "ggj15":
 			audio.clip = beep;
 			bodyText.GetComponent<Text>().text += "this game made in Global Game Jam 2015 www.GlobalGameJam.com";
 			bodyText.GetComponent<Text>().text += "\n";
 			bodyTextLines ++;
-			lose = true;
+			isHiddenCMD = true;
 			break;
 			
 		case "lost":
@@ -182,63 +182,63 @@ public class enterCMD : MonoBehaviour
 			bodyText.GetComponent<Text>().text += "why are you in (anonymous messages) world";
 			bodyText.GetComponent<Text>().text += "\n";
 			bodyTextLines ++;
-			lose = true;
+			isHiddenCMD = true;
 			break;
 		case "fuck":
 			audio.clip = beep;
 			bodyText.GetComponent<Text>().text += "not appropriate command";
 			bodyText.GetComponent<Text>().text += "\n";
 			bodyTextLines ++;
-			lose = true;
+			isHiddenCMD = true;
 			break;
 		case "share":
 			audio.clip = beep;
 			bodyText.GetComponent<Text>().text += "yes please we need your support ^_^";
 			bodyText.GetComponent<Text>().text += "\n";
 			bodyTextLines ++;
-			lose = true;
+			isHiddenCMD = true;
 			break;
 		case "what to do?":
 			audio.clip = beep;
 			bodyText.GetComponent<Text>().text += "Figure it out urself...kidding...try to run the (game) and beat it";
 			bodyText.GetComponent<Text>().text += "\n";
 			bodyTextLines ++;
-			lose = true;
+			isHiddenCMD = true;
 			break;
 		case "reset":
 			audio.clip = beep;
 			bodyText.GetComponent<Text>().text += "No keep going...";
 			bodyText.GetComponent<Text>().text += "\n";
 			bodyTextLines ++;
-			lose = true;
+			isHiddenCMD = true;
 			break;
 		case "exit":
 			audio.clip = beep;
 			bodyText.GetComponent<Text>().text += "No way you are stuck here hahahaha!";
 			bodyText.GetComponent<Text>().text += "\n";
 			bodyTextLines ++;
-			lose = true;
+			isHiddenCMD = true;
 			break;
 		case "end":
 			audio.clip = beep;
 			bodyText.GetComponent<Text>().text += "Its ur end not mine!";
 			bodyText.GetComponent<Text>().text += "\n";
 			bodyTextLines ++;
-			lose = true;
+			isHiddenCMD = true;
 			break;
 		case "go to hell":
 			audio.clip = beep;
 			bodyText.GetComponent<Text>().text += "ok but you are coming with me!";
 			bodyText.GetComponent<Text>().text += "\n";
 			bodyTextLines ++;
-			lose = true;
+			isHiddenCMD = true;
 			break;
 		case "what do we do now?":
 			audio.clip = beep;
 			bodyText.GetComponent<Text>().text += "i don't know!!! imagine if this was a game jam theme!...Crazy huh!!";
 			bodyText.GetComponent<Text>().text += "\n";
 			bodyTextLines ++;
-			lose = true;
+			isHiddenCMD = true;
 			break;
 		case "fuck you":
 			audio.clip = beep;
@@ -268,7 +268,7 @@ public class enterCMD : MonoBehaviour
 
 		if (sharedvalues.cmdFoundList.Exists(x => x == cmd) == false)
 		{
-		if (win == true)
+		if (isCMD == true)
 		{
 				sharedvalues.cmdFoundList.Add(cmd);
 				sharedvalues.cmdDiscovered ++;
@@ -279,7 +279,7 @@ public class enterCMD : MonoBehaviour
 
 		if (sharedvalues.hiddenCMDFoundList.Exists(x => x == cmd) == false)
 		{
-		if (lose == true)
+		if (isHiddenCMD == true)
 		{
 				sharedvalues.hiddenCMDFoundList.Add(cmd);
 				sharedvalues.hiddenCMDDiscovered ++;
