@@ -40,7 +40,7 @@ public class enterCMD : MonoBehaviour
 	
 	void checkCMD (string cmd)
 	{
-		inputField.GetComponent<InputField>().text = string.Empty;
+		inputField.text = string.Empty;
 		
 		
 			bool isCMD = false;

@@ -62,7 +62,7 @@ public class enterGameCMD : MonoBehaviour
 			break;
 		
 		}
-		gameInputField.GetComponent<InputField>().text = string.Empty;
+		gameInputField.text = string.Empty;
 		audio.Play();
 		gameInputField.Select();
 		gameInputField.ActivateInputField();

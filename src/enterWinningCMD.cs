@@ -40,7 +40,7 @@ public class enterWinningCMD : MonoBehaviour
 			break;
 		
 		}
-		gameInputField.GetComponent<InputField>().text = string.Empty;
+		gameInputField.text = string.Empty;
 		audio.Play();
 		gameInputField.Select();
 		gameInputField.ActivateInputField();
